@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EndlessSniperMissionViewController : MonoBehaviour
+{
+    public GameEntry gameEntry;
+
+    public void updateData()
+    {
+        base.gameObject.SetActive(true);
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class MissionInfoController : MonoBehaviour
+{
+    public StaticMissionContent.Mission mission;
+
+    public GameEntry curCurGameEntry;
+
+    public string type;
+
+    public string scen;
+
+    public void UpdateUI()
+    {
+        this.type = this.mission.type;
+        this.scen = this.mission.scen;
+    }
+}

@@ -1,0 +1,6 @@
+public class Resource
+{
+    public int cash;
+
+    public int gold;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SpecialOffPopupController : MonoBehaviour
+{
+    public GameEntry gameEntry;
+
+    public void updateData()
+    {
+        base.gameObject.SetActive(true);
+    }
+}

@@ -1,0 +1,8 @@
+public class WeaponConfiguration
+{
+    public class ShopItem
+    {
+        // The id of the weapon that the item sells.
+        public string id;
+    }
+}
