@@ -511,6 +511,7 @@ public class GameEntry : MonoBehaviour
             if (missionPosition.x == 0f)
             {
                 missionPosition = GameZomSetting.GetInstance().list_missionPos[num4];
+                this.AddMissionPosition(array[num4], missionPosition);
             }
             Debug.Log("missionIndex[i]:" + array[num4]);
             StaticMissionContent.Mission mission = GameZomSetting.GetInstance().staticMissionContent.missions[array[num4]];
@@ -542,7 +543,7 @@ public class GameEntry : MonoBehaviour
             gameObject.SetActive(true);
         }
         this.spinnerBtn.SetActive(true);
-        // Persists missionInfoList after RefreshMissionPosition may have set it to an empty array.
+        // Persists missionInfoList with the default slots given above, so each mission keeps its position.
         GameZomSetting.GetInstance().save();
     }
 

@@ -8,8 +8,7 @@ public class GameScenKeyEvent : MonoBehaviour
 
     private void Update()
     {
-        // GetKey stays true while the key is held, so backLastLevel can run on several frames.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             LevelController.GetInstance().backLastLevel();
         }
