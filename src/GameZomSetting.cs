@@ -82,15 +82,9 @@ public class GameZomSetting
             this.staticMissionContent.missions[i] = new StaticMissionContent.Mission { type = words[0], scen = words[1] };
         }
         string xml = PlayerPrefs.GetString("playerConfiguration");
-        if (xml == string.Empty)
-        {
-            this.playerConfiguration = new PlayerConfiguration();
-            this.playerConfiguration.missionPrecess = new bool[lines.Length];
-        }
-        else
-        {
-            this.playerConfiguration = (PlayerConfiguration)serializer.Deserialize(new StringReader(xml));
-        }
+        this.playerConfiguration = xml == string.Empty ? new PlayerConfiguration() : (PlayerConfiguration)serializer.Deserialize(new StringReader(xml));
+        // One flag a mission, however many the saved progress holds.
+        Array.Resize(ref this.playerConfiguration.missionPrecess, lines.Length);
         this.completecntbyMpFive = PlayerPrefs.GetInt("completecntbyMpFive");
         this.failTimes = PlayerPrefs.GetInt("failTimes");
         this.failOfferGift = PlayerPrefs.GetString("fail_offer_gift_name");

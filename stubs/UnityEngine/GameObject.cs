@@ -45,6 +45,19 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            var list = new List<T>();
+            foreach (Component component in this.components)
+            {
+                if (component is T)
+                {
+                    list.Add((T)component);
+                }
+            }
+            return list.ToArray();
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)this.AddComponent(typeof(T));
