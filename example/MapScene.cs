@@ -63,7 +63,9 @@ public class MapScene
         this.entry.bigGiftPanel.AddComponent<GiftDialogController>();
         this.entry.commendweaponPanel.AddComponent<CommendWeaponDialogCtrl>();
         this.entry.topBarLogic = this.Add<TopBarLogic>(uiRoot.transform, "TopBar", true);
-        this.entry.topBarLogic.loading = this.Add<Transform>(this.entry.topBarLogic.transform, "Loading", false).gameObject;
+        this.entry.topBarLogic.loading = new GameObject("Loading");
+        this.entry.topBarLogic.loading.transform.parent = this.entry.topBarLogic.transform;
+        this.entry.topBarLogic.loading.SetActive(false);
         this.entry.newWeaponNotification = this.Add<NewWeaponNotification>(uiRoot.transform, "NewWeaponNotification", false);
         this.Add<GameScenKeyEvent>(uiRoot.transform, "GameScenKeyEvent", true);
         this.Add<GamePanelLoadingController>(uiRoot.transform, "GamePanelLoading", true);
@@ -81,7 +83,7 @@ public class MapScene
         var obj = new GameObject(name);
         obj.transform.parent = parent;
         obj.SetActive(active);
-        return obj.GetComponent<T>() ?? obj.AddComponent<T>();
+        return obj.AddComponent<T>();
     }
 
     /// <summary>
