@@ -487,18 +487,19 @@ public class GameEntry : MonoBehaviour
                     do
                     {
                         // The int overload excludes the upper bound, so this picks 100..144. Those
-                        // indices must exist in staticMissionContent.missions.
+                        // indices must exist in staticMissionContent.missions. A draw that another
+                        // slot already holds is drawn again.
                         array[m] = UnityEngine.Random.Range(100, 145);
                         flag3 = false;
                         for (int n = 0; n < num2; n++)
                         {
-                            if (array[n] == array[m])
+                            if (n != m && array[n] == array[m])
                             {
                                 flag3 = true;
                             }
                         }
                     }
-                    while (!flag3);
+                    while (flag3);
                 }
             }
         }

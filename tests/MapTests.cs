@@ -39,6 +39,7 @@ public class MapTests : SceneTest
     [InlineData(0, 1)]
     [InlineData(4, 3)]
     [InlineData(73, 4)]
+    [InlineData(142, 5)]
     public void TheButtonCountFollowsTheMissionsDone(int done, int buttons)
     {
         this.progress.tutorialsState = 49;
@@ -46,7 +47,15 @@ public class MapTests : SceneTest
         {
             this.progress.missionPrecess[i] = true;
         }
-        Assert.Equal(buttons, new MapScene().entry.mapButtonPanel.childCount);
+        // With 142 done, four slots are drawn at random, and this seed draws 124 twice.
+        Random.InitState(14);
+        Transform panel = new MapScene().entry.mapButtonPanel;
+        Assert.Equal(buttons, panel.childCount);
+        var missions = new System.Collections.Generic.HashSet<int>();
+        for (int i = 0; i < buttons; i++)
+        {
+            Assert.True(missions.Add(Child(panel, i).GetComponent<MapButton>().missionIndex));
+        }
     }
 
     [Fact]
