@@ -155,21 +155,21 @@ public class GameEntry : MonoBehaviour
     /// </summary>
     public bool OnLevelHardOfferWeapon()
     {
-        int num = UnityEngine.Random.Range(0, 100);
+        int chance = UnityEngine.Random.Range(0, 100);
         if (Time.realtimeSinceStartup - GameZomSetting.firstLoadTime < 360f)
         {
             return false;
         }
-        if (num > 30)
+        if (chance > 30)
         {
             return false;
         }
-        int num2 = this.CheckLevelHardWeaponGiftId();
-        if (num2 == -1)
+        int billingId = this.CheckLevelHardWeaponGiftId();
+        if (billingId == -1)
         {
             return false;
         }
-        return this.OnOfferWeapon(num2);
+        return this.OnOfferWeapon(billingId);
     }
 
     /// <summary>
@@ -352,13 +352,13 @@ public class GameEntry : MonoBehaviour
                 this.SaveOfferWeaponId(offerGiftBillingId);
                 return true;
             }
-            int num = UnityEngine.Random.Range(0, 100);
-            if (num < 30)
+            int chance = UnityEngine.Random.Range(0, 100);
+            if (chance < 30)
             {
-                int num2 = this.CheckFailWeaponGiftId();
-                if (num2 != -1)
+                int billingId = this.CheckFailWeaponGiftId();
+                if (billingId != -1)
                 {
-                    this.processFailRecommend(num2);
+                    this.processFailRecommend(billingId);
                     return true;
                 }
             }
@@ -415,107 +415,107 @@ public class GameEntry : MonoBehaviour
         this.RefreshMissionPosition();
         bool[] missionPrecess = GameZomSetting.GetInstance().playerConfiguration.missionPrecess;
 
-        int num = 0;
+        int doneCount = 0;
         for (int j = 2; j < missionPrecess.Length; j++)
         {
             if (missionPrecess[j])
             {
-                num++;
+                doneCount++;
             }
         }
         // The button count is 2 plus a quarter share of progress. With 40 missions and 10 done,
-        // 10/40*4 = 1, giving 3 buttons. num is at most Length-2, so the share stays below 4 and
-        // the count is at most 5.
-        int num2 = 2 + (int)((float)num / (float)missionPrecess.Length * 4f);
+        // 10/40*4 = 1, giving 3 buttons. doneCount is at most Length-2, so the share stays below 4
+        // and the count is at most 5.
+        int buttonCount = 2 + (int)((float)doneCount / (float)missionPrecess.Length * 4f);
         // Before any mission is completed, only one button is shown.
-        if (num == 0)
+        if (doneCount == 0)
         {
-            num2 = 1;
+            buttonCount = 1;
         }
         // Four or more completions guarantee at least 3 buttons.
-        if (num >= 4 && num2 <= 3)
+        if (doneCount >= 4 && buttonCount <= 3)
         {
-            num2 = 3;
+            buttonCount = 3;
         }
-        Debug.Log("num:" + num2);
-        var array = new int[num2];
-        for (int k = 0; k < num2; k++)
+        Debug.Log("num:" + buttonCount);
+        var missionIndex = new int[buttonCount];
+        for (int k = 0; k < buttonCount; k++)
         {
-            array[k] = -1;
+            missionIndex[k] = -1;
         }
         // Fills the slots with the first incomplete missions in index order. Slots stay -1 when
         // fewer incomplete missions remain.
-        int num3 = 0;
+        int filled = 0;
         for (int l = 2; l < missionPrecess.Length; l++)
         {
             if (!missionPrecess[l])
             {
-                array[num3++] = l;
+                missionIndex[filled++] = l;
 
-                if (num3 >= num2)
+                if (filled >= buttonCount)
                 {
                     break;
                 }
             }
         }
-        for (int m = 0; m < num2; m++)
+        for (int m = 0; m < buttonCount; m++)
         {
-            if (array[m] < 0)
+            if (missionIndex[m] < 0)
             {
-                bool flag = false;
+                bool foundSaved = false;
                 // Without a break the last saved index not already placed wins. Only placed values
                 // above 0 count as taken.
                 foreach (PlayerConfiguration.MissionInfo missionInfo in GameZomSetting.GetInstance().playerConfiguration.missionInfoList)
                 {
-                    bool flag2 = true;
-                    for (int i = 0; i < num2; i++)
+                    bool notPlaced = true;
+                    for (int i = 0; i < buttonCount; i++)
                     {
-                        if (array[i] == missionInfo.index && array[i] > 0)
+                        if (missionIndex[i] == missionInfo.index && missionIndex[i] > 0)
                         {
-                            flag2 = false;
+                            notPlaced = false;
                         }
                     }
-                    if (flag2)
+                    if (notPlaced)
                     {
-                        array[m] = missionInfo.index;
-                        flag = true;
+                        missionIndex[m] = missionInfo.index;
+                        foundSaved = true;
                     }
                 }
-                if (!flag)
+                if (!foundSaved)
                 {
-                    bool flag3;
+                    bool repeated;
                     do
                     {
                         // The int overload excludes the upper bound, so this picks 100..144. Those
                         // indices must exist in staticMissionContent.missions. A draw that another
                         // slot already holds is drawn again.
-                        array[m] = UnityEngine.Random.Range(100, 145);
-                        flag3 = false;
-                        for (int n = 0; n < num2; n++)
+                        missionIndex[m] = UnityEngine.Random.Range(100, 145);
+                        repeated = false;
+                        for (int n = 0; n < buttonCount; n++)
                         {
-                            if (n != m && array[n] == array[m])
+                            if (n != m && missionIndex[n] == missionIndex[m])
                             {
-                                flag3 = true;
+                                repeated = true;
                             }
                         }
                     }
-                    while (flag3);
+                    while (repeated);
                 }
             }
         }
-        for (int num4 = 0; num4 < num2; num4++)
+        for (int i = 0; i < buttonCount; i++)
         {
-            Vector2 missionPosition = this.GetMissionPosition(array[num4]);
+            Vector2 missionPosition = this.GetMissionPosition(missionIndex[i]);
             // Vector2.zero means no saved position. A saved x of exactly 0 is therefore also
             // replaced by the default slot position, so list_missionPos needs at least as many
             // entries as buttons.
             if (missionPosition.x == 0f)
             {
-                missionPosition = GameZomSetting.GetInstance().list_missionPos[num4];
-                this.AddMissionPosition(array[num4], missionPosition);
+                missionPosition = GameZomSetting.GetInstance().list_missionPos[i];
+                this.AddMissionPosition(missionIndex[i], missionPosition);
             }
-            Debug.Log("missionIndex[i]:" + array[num4]);
-            StaticMissionContent.Mission mission = GameZomSetting.GetInstance().staticMissionContent.missions[array[num4]];
+            Debug.Log("missionIndex[i]:" + missionIndex[i]);
+            StaticMissionContent.Mission mission = GameZomSetting.GetInstance().staticMissionContent.missions[missionIndex[i]];
 
             // The mission type must be one of these four. Otherwise gameObject stays null and the
             // parent assignment throws.
@@ -540,7 +540,7 @@ public class GameEntry : MonoBehaviour
             gameObject.transform.localScale = Vector3.one;
             gameObject.transform.localRotation = Quaternion.identity;
             gameObject.transform.localPosition = new Vector3(missionPosition.x, missionPosition.y, -1f);
-            gameObject.GetComponent<MapButton>().missionIndex = array[num4];
+            gameObject.GetComponent<MapButton>().missionIndex = missionIndex[i];
             gameObject.SetActive(true);
         }
         this.spinnerBtn.SetActive(true);
@@ -560,11 +560,11 @@ public class GameEntry : MonoBehaviour
         }
         PlayerConfiguration.MissionInfo[] missionInfoList = GameZomSetting.GetInstance().playerConfiguration.missionInfoList;
 
-        foreach (var t in missionInfoList)
+        foreach (var missionInfo in missionInfoList)
         {
-            if (t.index == index)
+            if (missionInfo.index == index)
             {
-                return new Vector2((float)t.x, (float)t.y);
+                return new Vector2((float)missionInfo.x, (float)missionInfo.y);
             }
         }
         return Vector2.zero;
@@ -601,8 +601,8 @@ public class GameEntry : MonoBehaviour
     public void OnGiftOneMao()
     {
         // A pay flag of 1 for billing id 1 means it was bought, so the panel is not opened again.
-        int @int = PlayerPrefs.GetInt("offer_gift_package_pay_done_" + 1);
-        if (@int == 1)
+        int payDone = PlayerPrefs.GetInt("offer_gift_package_pay_done_" + 1);
+        if (payDone == 1)
         {
             return;
         }
@@ -654,8 +654,8 @@ public class GameEntry : MonoBehaviour
     /// </summary>
     private bool IsWeaponOfferDone(int _bill_id)
     {
-        int @int = PlayerPrefs.GetInt("offer_gift_package_pay_done_" + _bill_id);
-        if (@int == 0)
+        int payDone = PlayerPrefs.GetInt("offer_gift_package_pay_done_" + _bill_id);
+        if (payDone == 0)
         {
             return false;
         }
