@@ -187,14 +187,11 @@ public class GameEntry : MonoBehaviour
                 list.Add(index);
             }
         }
-        var result = -1;
         if (list.Count == 0)
         {
-            return result;
+            return -1;
         }
-        result = UnityEngine.Random.Range(0, list.Count);
-        int result2 = list[result];
-        return result2;
+        return list[UnityEngine.Random.Range(0, list.Count)];
     }
 
     /// <summary>
@@ -216,9 +213,7 @@ public class GameEntry : MonoBehaviour
                 list.Add(index);
             }
         }
-        int index2 = UnityEngine.Random.Range(0, list.Count);
-        int result = list[index2];
-        return result;
+        return list[UnityEngine.Random.Range(0, list.Count)];
     }
 
     /// <summary>
@@ -393,14 +388,11 @@ public class GameEntry : MonoBehaviour
     public void generateDebugStory()
     {
         StaticMissionContent.Mission[] missions = GameZomSetting.GetInstance().staticMissionContent.missions;
-        int num = missions.Length;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < missions.Length; i++)
         {
-            int num2 = i;
-            StaticMissionContent.Mission mission = missions[num2];
-            var position = new Vector3((float)((i % 2 * 2 - 1) * 100), (float)(-(float)(i / 2 - 3)) * 30f, -1f);
+            var position = new Vector3((i % 2 * 2 - 1) * 100, -(float)(i / 2 - 3) * 30f, -1f);
             var obj = UnityEngine.Object.Instantiate(this.mapButton) as GameObject;
-            obj.GetComponent<DebugMapButton>().missionIndex = num2;
+            obj.GetComponent<DebugMapButton>().missionIndex = i;
             obj.transform.parent = this.debugMapButtonPanel;
             obj.transform.localPosition = position;
             obj.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -426,7 +418,7 @@ public class GameEntry : MonoBehaviour
         // The button count is 2 plus a quarter share of progress. With 40 missions and 10 done,
         // 10/40*4 = 1, giving 3 buttons. doneCount is at most Length-2, so the share stays below 4
         // and the count is at most 5.
-        int buttonCount = 2 + (int)((float)doneCount / (float)missionPrecess.Length * 4f);
+        int buttonCount = 2 + (int)((float)doneCount / missionPrecess.Length * 4f);
         // Before any mission is completed, only one button is shown.
         if (doneCount == 0)
         {
@@ -564,7 +556,7 @@ public class GameEntry : MonoBehaviour
         {
             if (missionInfo.index == index)
             {
-                return new Vector2((float)missionInfo.x, (float)missionInfo.y);
+                return new Vector2(missionInfo.x, missionInfo.y);
             }
         }
         return Vector2.zero;
@@ -698,8 +690,7 @@ public class GameEntry : MonoBehaviour
     /// </summary>
     public void OnDailyTasks()
     {
-        var original = this.dailyTaskObject;
-        var obj = UnityEngine.Object.Instantiate(original) as GameObject;
+        var obj = UnityEngine.Object.Instantiate(this.dailyTaskObject) as GameObject;
         obj.transform.parent = this.specialOffParent;
         obj.transform.localPosition = new Vector3(0f, 0f, -140f);
         obj.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -740,8 +731,7 @@ public class GameEntry : MonoBehaviour
     public void OnEndlessSniper()
     {
         Debug.Log("OnEndlessSniper");
-        var original = this.endlessSniperMissionGameObject;
-        var obj = UnityEngine.Object.Instantiate(original) as GameObject;
+        var obj = UnityEngine.Object.Instantiate(this.endlessSniperMissionGameObject) as GameObject;
         obj.transform.parent = this.missionInfoParent;
         obj.transform.localPosition = new Vector3(0f, 0f, -140f);
         obj.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -758,14 +748,13 @@ public class GameEntry : MonoBehaviour
 
     public void OnOnlineRewards()
     {
-        var original = this.onlineRewardObject;
-        var obj = UnityEngine.Object.Instantiate(original) as GameObject;
+        var obj = UnityEngine.Object.Instantiate(this.onlineRewardObject) as GameObject;
         obj.transform.parent = this.specialOffParent;
         obj.transform.localPosition = new Vector3(0f, 0f, -140f);
         obj.transform.localScale = new Vector3(1f, 1f, 1f);
         OnlineRewardsViewController component = obj.GetComponent<OnlineRewardsViewController>();
         component.topBarLogic = this.topBarLogic;
-        obj.GetComponent<OnlineRewardsViewController>().gameEntry = this;
+        component.gameEntry = this;
         component.updateData();
         obj.SetActive(true);
     }
@@ -869,8 +858,7 @@ public class GameEntry : MonoBehaviour
     public void OnSpecialOff()
     {
         GameZomSetting.GetInstance().needPopupSpecialOff = false;
-        var original = this.specialOffObject;
-        var obj = UnityEngine.Object.Instantiate(original) as GameObject;
+        var obj = UnityEngine.Object.Instantiate(this.specialOffObject) as GameObject;
         obj.transform.parent = this.specialOffParent;
         obj.transform.localPosition = new Vector3(0f, 0f, -140f);
         obj.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -952,8 +940,7 @@ public class GameEntry : MonoBehaviour
 
     public void ShowLuckOfMoney(Resource r)
     {
-        var original = this.luckOfMoneyGameObject;
-        var obj = UnityEngine.Object.Instantiate(original) as GameObject;
+        var obj = UnityEngine.Object.Instantiate(this.luckOfMoneyGameObject) as GameObject;
         obj.transform.parent = this.specialOffParent;
         obj.transform.localPosition = new Vector3(0f, 0f, -140f);
         obj.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1012,8 +999,7 @@ public class GameEntry : MonoBehaviour
         else if (GameZomSetting.GetInstance().playerConfiguration.tutorialsState <= 15)
         {
             showAd = false;
-            GameObject gameObject = null;
-            gameObject = (UnityEngine.Object.Instantiate(this.killAllMapButton) as GameObject);
+            GameObject gameObject = UnityEngine.Object.Instantiate(this.killAllMapButton) as GameObject;
             gameObject.name = "Tutorials_Story_0";
             gameObject.transform.parent = this.mapButtonPanel;
             gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1024,8 +1010,7 @@ public class GameEntry : MonoBehaviour
         else
         {
             showAd = false;
-            GameObject gameObject = null;
-            gameObject = (UnityEngine.Object.Instantiate(this.killAllMapButton) as GameObject);
+            GameObject gameObject = UnityEngine.Object.Instantiate(this.killAllMapButton) as GameObject;
             gameObject.name = "Tutorials_Story_1";
             gameObject.transform.parent = this.mapButtonPanel;
             gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1045,11 +1030,10 @@ public class GameEntry : MonoBehaviour
         }
         else
         {
-            bool flag = false;
             if (!showAd)
             {
             }
-            if (!flag && GameZomSetting.GetInstance().needPopupSpecialOff)
+            if (GameZomSetting.GetInstance().needPopupSpecialOff)
             {
             }
         }
@@ -1066,8 +1050,7 @@ public class GameEntry : MonoBehaviour
         }
         // The fail offer takes priority. The timed gift is checked only when no fail offer was
         // chosen, so at most one of them opens.
-        bool flag2 = this.checkFailRecommend();
-        if (!flag2)
+        if (!this.checkFailRecommend())
         {
             this.checkOfferGift();
         }
