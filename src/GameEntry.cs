@@ -1089,9 +1089,8 @@ public class GameEntry : MonoBehaviour
         if (this.startOpenTimer)
         {
             this.giftOpenTimer += Time.deltaTime;
-            // Same 4-second hold as OpenTrigger. The timer resets and stops, so the gift opens
-            // once per press.
-            if (this.giftOpenTimer >= 4f)
+            // The timer resets and stops, so the gift opens once per press.
+            if (this.giftOpenTimer >= OpenTrigger)
             {
                 this.giftOpenTimer = 0f;
                 this.startOpenTimer = false;
