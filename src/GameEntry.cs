@@ -835,7 +835,7 @@ public class GameEntry : MonoBehaviour
         gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
         gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
         gameObject.GetComponent<MissionInfoController>().mission = mission;
-        gameObject.GetComponent<MissionInfoController>().curCurGameEntry = this;
+        gameObject.GetComponent<MissionInfoController>().curGameEntry = this;
         gameObject.GetComponent<MissionInfoController>().UpdateUI();
     }
 

@@ -4,7 +4,7 @@ public class MissionInfoController : MonoBehaviour
 {
     public StaticMissionContent.Mission mission;
 
-    public GameEntry curCurGameEntry;
+    public GameEntry curGameEntry;
 
     public string type;
 
